@@ -4,17 +4,18 @@ public class Enemy_Movement : MonoBehaviour
 {
     public int enemySpeed = 0;
     public int xDirection = 0;
+    private Rigidbody2D ourBody;
 
     // Start is called before the first frame update
     void Start()
     {
-        
+        ourBody = GetComponent<Rigidbody2D>();
     }
 
     // Update is called once per frame
     void Update()
     {
-        
+        ourBody.velocity = new Vector2(xDirection * enemySpeed, ourBody.velocity.y);
     }
 
     void FlipEnemy()
